@@ -1,0 +1,23 @@
+using UnityEngine;
+using TouchControlsKit;
+
+public class CarMove : MonoBehaviour {
+	private CharacterController controller;
+	void Awake()
+	{
+		controller = GetComponent<CharacterController>();
+	}
+	void Update () {
+		float h = InputManager.GetAxis ("steeringWheel", "Horizontal") + Input.GetAxis ("Horizontal");
+		float v = InputManager.GetAxis ("moveJoystick", "Vertical") + Input.GetAxis ("Vertical");
+		
+		// Steering applies only while moving, so a stopped car cannot turn in place.
+		if (v!=0) {
+			transform.Rotate (0, h, 0);
+		}
+		
+		Vector3 movement = transform.forward * v * 5;
+		movement *= Time.deltaTime;
+		controller.Move(movement);
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using GooglePlayGames;
+
+public class playgamesmanager : MonoBehaviour {
+	
+	void Start () {
+
+	}
+	
+	void Update () {
+	
+	}
+}

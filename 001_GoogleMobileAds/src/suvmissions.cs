@@ -1,0 +1,136 @@
+using UnityEngine;
+
+/// <summary>
+/// Same five-delivery cycle as the cargo mission: every fifth completed parking pays 125 money and
+/// 250 score, with no countdown.
+/// </summary>
+public class suvmissions : MonoBehaviour {
+	public GameObject gameOverMenu,checkMsg,money,distanceManager,touchManager;
+	public GameObject[] personSpawn;
+	public GameObject person;
+	public int totalPerson;
+	public int totalMoney;
+	public bool personPickUp;
+	public bool[] parkKontrol = new bool[4];
+	public int totalScore;
+	
+	public GameObject progressBar;
+	public GUIStyle inGameStyle;
+	public int doLang;
+	void Start () {
+		doLang = PlayerPrefs.GetInt("lang");
+		totalMoney = PlayerPrefs.GetInt("para");
+		totalScore = PlayerPrefs.GetInt("puan");
+		gameOverMenu = GameObject.Find("gameovermenu");
+		gameOverMenu.SetActive(false);
+		checkMsg = GameObject.FindGameObjectWithTag("checkmsg");
+		checkMsg.SetActive(false);
+		distanceManager = GameObject.Find("distance");
+		touchManager = GameObject.FindGameObjectWithTag("touchmanager");
+		touchManager.SetActive(false);
+		progressBar = GameObject.Find("progressbar");
+		progressBar.SetActive(false);
+		// Spawn points come from the "cargospot" tag; at least one must exist when the scene
+		// starts.
+		personSpawn = GameObject.FindGameObjectsWithTag("cargospot");
+		PersonSpawn();
+	}
+	
+	void Update () {
+		Game();
+	}
+	void Game(){
+		// Parked only while all four corner triggers overlap at the same time.
+		if(parkKontrol[0] && parkKontrol[1] && parkKontrol[2] && parkKontrol[3]){
+			checkMsg.SetActive(true);
+			progressBar.SetActive(true);
+			personPickUp = true;
+			// Reissued every frame while parked; the else branch cancels it, so the hold must last
+			// three unbroken seconds.
+			Invoke("personCheck",3.0f);
+		}else{
+			checkMsg.SetActive(false);
+			progressBar.SetActive(false);
+			CancelInvoke("personCheck");
+			personPickUp = false;
+		}
+	}
+	void personCheck(){
+		// Checked again because the invoke can fire after a trigger was left earlier that frame.
+		if(personPickUp){
+			// Cleared by hand since destroying the spot may not raise exit events for its
+			// triggers.
+			parkKontrol[0] = false;
+			parkKontrol[1] = false;
+			parkKontrol[2] = false;
+			parkKontrol[3] = false;
+			GameObject park = GameObject.Find("parkspot(Clone)");
+			Destroy(park);
+			totalPerson += 1;
+			PersonSpawn();
+			// Pays on the fifth delivery, then resets to 0, so the on-screen counter cycles 0 to
+			// 4.
+			if(totalPerson == 5){
+				totalMoney += 125;
+				totalScore += 250;
+				PlayerPrefs.SetInt("para",totalMoney);
+				PlayerPrefs.SetInt("puan",totalScore);
+				totalPerson = 0;
+			}
+		}
+	}
+	void PersonSpawn(){
+		int index = Random.Range(0,personSpawn.Length);
+		bool tf = true;
+		int h = 0;
+		if(tf){
+			
+			Instantiate(person,personSpawn[index].transform.position,personSpawn[index].transform.rotation);
+			index = 1;
+			if(h == 1){
+				tf = false;
+			}
+			
+		}
+	}
+	void OnTriggerEnter(Collider park){
+		if(park.gameObject.tag == "park1"){
+			parkKontrol[0] = true;
+		}
+		if(park.gameObject.tag == "park2"){
+			parkKontrol[1] = true;
+		}
+		if(park.gameObject.tag == "park3"){
+			parkKontrol[2] = true;
+		}
+		if(park.gameObject.tag == "park4"){
+			parkKontrol[3] = true;
+		}
+	}
+	void OnTriggerExit(Collider park){
+		if(park.gameObject.tag == "park1"){
+			parkKontrol[0] = false;
+		}
+		if(park.gameObject.tag == "park2"){
+			parkKontrol[1] = false;
+		}
+		if(park.gameObject.tag == "park3"){
+			parkKontrol[2] = false;
+		}
+		if(park.gameObject.tag == "park4"){
+			parkKontrol[3] = false;
+		}
+	}
+	void OnGUI(){
+		if(doLang == 1){
+			GUI.Label(new Rect(Screen.width - 300,Screen.height/2,200,50),"Total Money: " + totalMoney,inGameStyle);
+			GUI.Label(new Rect(Screen.width - 300,Screen.height/2 - 30,200,50),"Total Score: " + totalScore,inGameStyle);
+			GUI.Label(new Rect(Screen.width/2 - 100,20,200,50),"Mafia: " + totalPerson,inGameStyle);
+		}else{
+			GUI.Label(new Rect(Screen.width - 300,Screen.height/2,200,50),"Toplam Para: " + totalMoney,inGameStyle);
+			GUI.Label(new Rect(Screen.width - 300,Screen.height/2 - 30,200,50),"Toplam Puan: " + totalScore,inGameStyle);
+			GUI.Label(new Rect(Screen.width/2 - 100,20,200,50),"Mafya: " + totalPerson,inGameStyle);
+			
+		}
+	}
+}
