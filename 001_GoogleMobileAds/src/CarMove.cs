@@ -3,11 +3,14 @@ using TouchControlsKit;
 
 public class CarMove : MonoBehaviour {
 	private CharacterController controller;
+	public bool canControl = true;
 	void Awake()
 	{
 		controller = GetComponent<CharacterController>();
 	}
 	void Update () {
+		// With canControl off (the soldier is out on foot) the car stays still.
+		if (!canControl) return;
 		float h = InputManager.GetAxis ("steeringWheel", "Horizontal") + Input.GetAxis ("Horizontal");
 		float v = InputManager.GetAxis ("moveJoystick", "Vertical") + Input.GetAxis ("Vertical");
 		

@@ -69,8 +69,8 @@ public class carSelection : MonoBehaviour {
 
 
     /// <summary>
-    /// OnEnable runs before Start. On first enable, lang and the carActive fields still hold their
-    /// inspector values, not the saved ones.
+    /// OnEnable runs before Start, while lang and the carActive fields still hold their inspector
+    /// values, so Start shows the car once more with the saved ones.
     /// </summary>
     void OnEnable()
     {
@@ -100,6 +100,7 @@ public class carSelection : MonoBehaviour {
 		carActive8 = PlayerPrefs.GetInt("araba8");
 		carActive9 = PlayerPrefs.GetInt("araba9");
 		carActive10= PlayerPrefs.GetInt("araba10");
+		showcarINFO();
 
 
     
@@ -502,6 +503,7 @@ public class carSelection : MonoBehaviour {
 				buyMenu.SetActive(false);
 				// The key number is carIndex + 1, matching the keys read in Start.
 				PlayerPrefs.SetInt("araba2", 1);
+				carActive2 = 1;
                 PlayerPrefs.SetInt("araba", 2);
                 PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -520,6 +522,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba3", 1);
+				carActive3 = 1;
 				PlayerPrefs.SetInt("araba", 3);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -538,6 +541,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba4", 1);
+				carActive4 = 1;
 				PlayerPrefs.SetInt("araba", 4);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -555,6 +559,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba5", 1);
+				carActive5 = 1;
 				PlayerPrefs.SetInt("araba", 5);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -572,6 +577,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba6", 1);
+				carActive6 = 1;
 				PlayerPrefs.SetInt("araba", 6);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -589,6 +595,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba7", 1);
+				carActive7 = 1;
 				PlayerPrefs.SetInt("araba", 7);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -606,6 +613,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba8", 1);
+				carActive8 = 1;
 				PlayerPrefs.SetInt("araba", 8);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -623,6 +631,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba9", 1);
+				carActive9 = 1;
 				PlayerPrefs.SetInt("araba", 9);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{
@@ -640,6 +649,7 @@ public class carSelection : MonoBehaviour {
 				playButton.SetActive(true);
 				buyMenu.SetActive(false);
 				PlayerPrefs.SetInt("araba10", 1);
+				carActive10 = 1;
 				PlayerPrefs.SetInt("araba", 10);
 				PlayerPrefs.SetInt("para", totalMoney);
 			}else{

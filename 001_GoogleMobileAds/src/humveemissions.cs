@@ -106,7 +106,7 @@ public class humveemissions : MonoBehaviour {
         parkControl[1] = false;
         parkControl[2] = false;
         parkControl[3] = false;
-        araba.GetComponent<CarControllerV2>().canControl = false;
+        araba.GetComponent<CarMove>().canControl = false;
         mesafeolcer.SetActive(false);
         parkIsOkay = true;
     }

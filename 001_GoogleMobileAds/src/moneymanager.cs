@@ -21,13 +21,13 @@ public class moneymanager : MonoBehaviour
         // Kept across scene loads so the money label stays on screen.
         DontDestroyOnLoad(gameObject);
 
-        // Money is read once here, so later writes to "para" do not reach this label.
+        // Money is read here and again each frame in Update, so later writes to "para" reach this label.
         totalMoney = PlayerPrefs.GetInt("para");
     }
 
 
 	// Update is called once per frame
-	void Update () {}
+	void Update () { totalMoney = PlayerPrefs.GetInt("para"); }
     
             
 

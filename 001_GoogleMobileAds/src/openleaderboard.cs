@@ -15,6 +15,6 @@ public class openleaderboard : MonoBehaviour {
 	}
 	public void open()
 	{
-
+		Social.ShowLeaderboardUI();
 	}
 }

@@ -5,7 +5,7 @@ using GooglePlayGames;
 public class playgamesmanager : MonoBehaviour {
 	
 	void Start () {
-
+		PlayGamesPlatform.Activate();
 	}
 	
 	void Update () {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Drive-through mission: each spot reached resets the timer to 120, and every second spot pays 175
+/// Drive-through mission: each spot reached resets the timer to 120, and every tenth spot pays 175
 /// money and 350 score.
 /// </summary>
 public class policecarspeed : MonoBehaviour {
@@ -69,9 +69,8 @@ public class policecarspeed : MonoBehaviour {
 			gameAgain = true;
 			Destroy(wall.gameObject);
 			time = 120f;
-			// Pays on every second pickup; collect goes 1, 2, then back to 0, so it never reaches
-			// the 10 shown on screen.
-			if(collect == 2) {
+			// Pays on every tenth pickup, the 10 shown on screen, then the count starts again at 0.
+			if(collect == 10) {
 				totalMoney += 175;
 				totalScore += 350;
 				collect = 0;

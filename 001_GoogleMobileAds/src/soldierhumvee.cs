@@ -132,8 +132,8 @@ public class soldierhumvee : MonoBehaviour {
                 Araba.touchManager.SetActive(false);
                 Araba.carCamera.SetActive(true);
                 Araba.carCamera.GetComponent<CarCameraScript>().enabled = true;
-                // Araba is assumed to be on the same object as CarControllerV2.
-                Araba.GetComponent<CarControllerV2>().canControl = true;
+                // Araba is assumed to be on the same object as CarMove.
+                Araba.GetComponent<CarMove>().canControl = true;
                 Araba.mesafeolcer.SetActive(true);
                 Destroy(Soldier);
                 GameObject parkspot = GameObject.Find("parkspot(Clone)");

@@ -141,7 +141,7 @@ public class soldiervankendo : MonoBehaviour {
                 Araba.carCamera.SetActive(true);
                 
                 Araba.carCamera.GetComponent<CarCameraScript>().enabled = true;
-                Araba.GetComponent<CarControllerV2>().canControl = true;
+                Araba.GetComponent<CarMove>().canControl = true;
                 Araba.mesafeolcer.SetActive(true);
 
                 Destroy(Soldier);

@@ -120,7 +120,7 @@ public class vankendomission : MonoBehaviour {
         parkControl[1] = false;
         parkControl[2] = false;
         parkControl[3] = false;
-        araba.GetComponent<CarControllerV2>().canControl = false;
+        araba.GetComponent<CarMove>().canControl = false;
         mesafeolcer.SetActive(false);
         parkIsOkay = true;
     }

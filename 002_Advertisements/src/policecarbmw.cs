@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
+using TouchControlsKit;
 
 public class policecarbmw : MonoBehaviour
 {
@@ -70,6 +71,10 @@ public class policecarbmw : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // One drift point each frame in which the car steers while it drives, from the inputs CarMove reads.
+        float h = InputManager.GetAxis("steeringWheel", "Horizontal") + Input.GetAxis("Horizontal");
+        float v = InputManager.GetAxis("moveJoystick", "Vertical") + Input.GetAxis("Vertical");
+        if (h != 0 && v != 0) driftScore++;
         DriftScoreCalculate();        
     }
 
