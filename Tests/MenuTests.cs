@@ -208,49 +208,37 @@ public class MenuTests : GameTest
 		Assert.Equal(new[] { "Total Money: 250" }, Engine.Labels);
 	}
 
+	/// <summary>The garage's, the level's and the loading screen's texts, shown in the given language.</summary>
+	static Text[] TextScreens(int language)
+	{
+		Engine.Reset();
+		PlayerPrefs.SetInt("lang", language);
+		garagelang garage = Add<garagelang>("garagelang");
+		Text[] t = Texts(10);
+		garage.playText = t[0]; garage.buyCarText = t[1]; garage.buyMenuText = t[2];
+		garage.buyMenuCancelText = t[3]; garage.noMoneyText = t[4]; garage.backText = t[5];
+		langlevel level = Add<langlevel>("langlevel");
+		level.replayText = t[6]; level.selectCarText = t[7]; level.mainText = t[8];
+		Engine.AddScene("level", () => { });
+		Add<loading>("loading").loadText = t[9];
+		t[9].text = "as set";
+		Engine.Step(0.1f);
+		return t;
+	}
+
 	[Fact]
 	public void ScreenTexts()
 	{
-		PlayerPrefs.SetInt("lang", 1);
-		garagelang garage = Add<garagelang>("garagelang");
-		Text[] g = Texts(6);
-		garage.playText = g[0]; garage.buyCarText = g[1]; garage.buyMenuText = g[2];
-		garage.buyMenuCancelText = g[3]; garage.noMoneyText = g[4]; garage.backText = g[5];
-		langlevel level = Add<langlevel>("langlevel");
-		Text[] l = Texts(3);
-		level.replayText = l[0]; level.selectCarText = l[1]; level.mainText = l[2];
-		Engine.AddScene("level", () => { });
-		loading load = Add<loading>("loading");
-		load.loadText = Add<Text>("loadtext");
-		Engine.Step(0.1f);
-		Assert.Equal(new[] { "Play", "Buy", "Buy", "Cancel", "Not Enough Money", "Back" }, g.Select(t => t.text));
-		Assert.Equal(new[] { "Try Again", "Select Car", "Main Menu" }, l.Select(t => t.text));
-		Assert.Equal("Game is Loading..", load.loadText.text);
+		Assert.Equal(new[] { "Play", "Buy", "Buy", "Cancel", "Not Enough Money", "Back", "Try Again", "Select Car", "Main Menu", "Game is Loading.." },
+			TextScreens(1).Select(t => t.text));
 	}
 
 	[Fact]
 	public void ScreenTextsInTurkishAndUnsetLanguage()
 	{
-		foreach (int language in new[] { 2, 0 })
-		{
-			Engine.Reset();
-			PlayerPrefs.SetInt("lang", language);
-			garagelang garage = Add<garagelang>("garagelang");
-			Text[] g = Texts(6);
-			garage.playText = g[0]; garage.buyCarText = g[1]; garage.buyMenuText = g[2];
-			garage.buyMenuCancelText = g[3]; garage.noMoneyText = g[4]; garage.backText = g[5];
-			langlevel level = Add<langlevel>("langlevel");
-			Text[] l = Texts(3);
-			level.replayText = l[0]; level.selectCarText = l[1]; level.mainText = l[2];
-			Engine.AddScene("level", () => { });
-			loading load = Add<loading>("loading");
-			load.loadText = Add<Text>("loadtext");
-			load.loadText.text = "as set";
-			Engine.Step(0.1f);
-			Assert.Equal(new[] { "Oyna", "Satin Al", "Satin Al", "iptal", "Yeterli Para Yok", "Geri" }, g.Select(t => t.text));
-			Assert.Equal(new[] { "Tekrar Dene", "Garaj", "Ana Menu" }, l.Select(t => t.text));
-			Assert.Equal(language == 2 ? "Oyun Yükleniyor.." : "as set", load.loadText.text);
-		}
+		string[] turkish = { "Oyna", "Satin Al", "Satin Al", "iptal", "Yeterli Para Yok", "Geri", "Tekrar Dene", "Garaj", "Ana Menu" };
+		Assert.Equal(turkish.Append("Oyun Yükleniyor.."), TextScreens(2).Select(t => t.text));
+		Assert.Equal(turkish.Append("as set"), TextScreens(0).Select(t => t.text));
 	}
 
 	[Fact]
