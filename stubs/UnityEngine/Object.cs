@@ -242,7 +242,7 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName)
 		{
-			Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+			Engine.invokes.RemoveAll(i => (object)i.target == this && i.method == methodName);
 		}
 	}
 
