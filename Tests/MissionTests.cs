@@ -4,9 +4,10 @@ using Xunit;
 
 public class MissionTests : GameTest
 {
-	static T Car<T>(GameObject spot) where T : MonoBehaviour, new()
+	/// <summary>The car with its mission, on a scene object or, given one, on a prefab that gamemanager spawns.</summary>
+	static T Car<T>(GameObject spot, GameObject car = null) where T : MonoBehaviour, new()
 	{
-		GameObject car = Obj("car", "araba");
+		car = car ?? Obj("car", "araba");
 		car.AddComponent<CharacterController>();
 		car.AddComponent<CarMove>();
 		T mission = car.AddComponent<T>();
@@ -40,12 +41,8 @@ public class MissionTests : GameTest
 		PlayerPrefs.SetInt("para", 10);
 		MissionScene(spawnTag);
 		GameObject[] corners = Corners();
-		GameObject car = Prefab("car", "araba");
-		car.AddComponent<CharacterController>();
-		car.AddComponent<CarMove>();
-		typeof(T).GetField("person").SetValue(car.AddComponent<T>(), Prefab("parkspot", "parkspot"));
 		Obj("startpoint");
-		Add<gamemanager>("gamemanager").Arabalar[0] = car;
+		Add<gamemanager>("gamemanager").Arabalar[0] = Car<T>(Prefab("parkspot", "parkspot"), Prefab("car", "araba")).gameObject;
 		Engine.Step(0.1f);
 		T mission = Object.FindObjectOfType<T>();
 		GameObject first = GameObject.Find("parkspot(Clone)");
