@@ -49,6 +49,7 @@ public class GarageTests : GameTest
 		carSelection.carIndex = 2;
 		carSelection select = OpenGarage();
 		Assert.Equal("MODEL : Humvee", select.headingText.text);
+		Assert.Equal(2, ActiveMesh(select));
 		Assert.Equal("Price  :     10000 ", select.carPriceDisplayText.text);
 		Assert.True(select.playButton.activeSelf);
 		Assert.False(select.buyButton.activeSelf);

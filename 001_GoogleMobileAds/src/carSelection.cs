@@ -101,6 +101,8 @@ public class carSelection : MonoBehaviour {
 		carActive9 = PlayerPrefs.GetInt("araba9");
 		carActive10= PlayerPrefs.GetInt("araba10");
 		showcarINFO();
+		for (int i = 0; i <= carMeshObjs.Length - 1; i++)
+			carMeshObjs[i].SetActive(i == carIndex);
 
 
     
