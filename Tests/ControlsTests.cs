@@ -24,8 +24,8 @@ public class ControlsTests : GameTest
 		Engine.Step(0.1f);
 		Assert.Equal(new Vector3(0, 0, 1), car.transform.position);
 
-		TouchManagerBase.Touch("steeringWheel", 20, 0);
-		Input.SetAxis("Horizontal", 10);
+		TouchManagerBase.Touch("steeringWheel", 2, 0);
+		Input.SetAxis("Horizontal", 3);
 		Engine.Step(0.1f);
 		Assert.Equal(0.5f, car.transform.forward.x, 3);
 		Assert.Equal(0.5f, car.transform.position.x, 3);

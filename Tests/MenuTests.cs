@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -57,7 +58,8 @@ public class MenuTests : GameTest
 	public void BackKey()
 	{
 		int levelBuilds = 0;
-		Engine.AddScene("Main", () => Add<gameexit>("exit"));
+		List<gameexit> exits = new List<gameexit>();
+		Engine.AddScene("Main", () => exits.Add(Add<gameexit>("exit")));
 		Engine.AddScene("garage", () => { });
 		Engine.AddScene("level", () => { levelBuilds++; Add<restart>("restart"); });
 		Application.LoadLevel("Main");
@@ -69,6 +71,7 @@ public class MenuTests : GameTest
 		Engine.Step(0.1f);
 		Engine.Step(0.1f);
 		Assert.Equal("Main", Application.loadedLevelName);
+		Assert.True(exits[0] != null && exits[1] == null);
 
 		Engine.Reset();
 		Engine.AddScene("Main", () => { });
@@ -135,6 +138,15 @@ public class MenuTests : GameTest
 		Engine.Step(0.1f);
 		Assert.Equal("Oyna", texts.playText.text);
 		Assert.Equal("Toplam Para : 0", texts.money.text);
+
+		Engine.Reset();
+		PlayerPrefs.SetInt("lang", 2);
+		PlayerPrefs.SetInt("para", 70);
+		Obj("arabaspawn");
+		Add<menumanager>("menumanager").arabalar[0] = Prefab("car1");
+		texts = MenuTexts();
+		Engine.Step(0.1f);
+		Assert.Equal("Toplam Para : 70", texts.money.text);
 	}
 
 	static menumanager MenuCars()
@@ -204,6 +216,11 @@ public class MenuTests : GameTest
 
 		Application.LoadLevel("garage");
 		PlayerPrefs.SetInt("para", 250);
+		Engine.Step(0.1f);
+		Assert.Equal(new[] { "Total Money: 250" }, Engine.Labels);
+
+		Application.LoadLevel("Main");
+		Engine.Step(0.1f);
 		Engine.Step(0.1f);
 		Assert.Equal(new[] { "Total Money: 250" }, Engine.Labels);
 	}

@@ -52,7 +52,8 @@ public class MissionTests : GameTest
 		Park(mission.gameObject, corners);
 		Engine.Step(0.1f);
 		Assert.True(GameObject.FindGameObjectWithTag("checkmsg").activeSelf);
-		Run(3);
+		Run(2.8f);
+		Engine.Step(0.5f);
 		Assert.Equal(10 + money, Money);
 		Assert.Equal(score, Score);
 		Assert.True(first == null);
@@ -128,7 +129,8 @@ public class MissionTests : GameTest
 		{
 			Assert.Equal(0, Money);
 			Park(mission.gameObject, corners);
-			Run(3.2f);
+			Run(2.8f);
+			Engine.Step(0.5f);
 			Assert.Equal(delivery % 5, Field(mission, "totalPerson"));
 			Assert.Single(GameObject.FindGameObjectsWithTag("parkspot"));
 		}

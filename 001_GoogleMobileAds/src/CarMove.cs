@@ -16,7 +16,8 @@ public class CarMove : MonoBehaviour {
 		
 		// Steering applies only while moving, so a stopped car cannot turn in place.
 		if (v!=0) {
-			transform.Rotate (0, h, 0);
+			// h degrees a frame at 60 frames a second, the same turn at any frame rate.
+			transform.Rotate (0, h * 60 * Time.deltaTime, 0);
 		}
 		
 		Vector3 movement = transform.forward * v * 5;

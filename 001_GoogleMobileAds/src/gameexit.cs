@@ -2,9 +2,18 @@ using UnityEngine;
 
 public class gameexit : MonoBehaviour {
 
+	static gameexit kept;
+
 	void Start () 
 	{
-        // The object survives scene loads, so Escape returns to "Main" from any later scene.
+        // The first object survives scene loads, so Escape returns to "Main" from any later scene;
+        // the copy that each load of "Main" brings is removed.
+        if (kept != null)
+        {
+            Destroy(this);
+            return;
+        }
+        kept = this;
         DontDestroyOnLoad(gameObject);
 	}
 	

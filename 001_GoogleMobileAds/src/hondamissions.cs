@@ -57,16 +57,14 @@ public class hondamissions : MonoBehaviour {
 	}
     void Game()
     {
-        // Invoke is called again every frame while parked, queuing many calls; leaving any corner
-        // cancels every queued call.
+        // personCheck is queued once while parked; leaving any corner cancels it.
         if(parkKontrol[0]&&parkKontrol[1]&&parkKontrol[2]&&parkKontrol[3])
         {
             checkMsg.SetActive(true);
             progressBar.SetActive(true);
             personPickUp = true;
-            // personCheck first runs three seconds after the car is fully inside, and earlier
-            // queued calls keep firing on later frames.
-            Invoke("personCheck",3f);
+            // personCheck runs three seconds after the car is fully inside.
+            if(!IsInvoking("personCheck")) Invoke("personCheck",3f);
         }
         else
         {

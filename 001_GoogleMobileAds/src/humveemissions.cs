@@ -85,8 +85,8 @@ public class humveemissions : MonoBehaviour {
         {
             checkMsg.SetActive(true);
             progressBar.SetActive(true);
-            // As in the parking mission, this is queued every frame while all four corners are
-            // inside, and leaving cancels the queue.
+            // This is queued every frame while all four corners are inside, and leaving cancels
+            // the queue.
             Invoke("checkPark",3.0f);
         }
         else

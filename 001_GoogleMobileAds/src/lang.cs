@@ -25,6 +25,8 @@ public class lang : MonoBehaviour
 		totalScore = PlayerPrefs.GetInt ("puan");
 		money.text = "Total Money : " + totalMoney.ToString();
 		score.text = "Total Score : " + totalScore.ToString ();
+		// menumanager may have applied Turkish before these totals were read.
+		if (PlayerPrefs.GetInt("lang") == 2) Turkish();
 	}
 	/// <summary>
 	/// Called by selectlang after it saves the language choice.

@@ -46,9 +46,9 @@ public class lincolnmission : MonoBehaviour {
 			checkMsg.SetActive(true);
 			progressBar.SetActive(true);
 			personPickUp = true;
-			// Rescheduled every frame while parked; leaving any trigger cancels it, so the reward
-			// needs three unbroken seconds inside.
-			Invoke("personCheck",3.0f);
+			// Scheduled once while parked; leaving any trigger cancels it, so the reward needs
+			// three unbroken seconds inside.
+			if(!IsInvoking("personCheck")) Invoke("personCheck",3.0f);
 		}else{
 			checkMsg.SetActive(false);
 			progressBar.SetActive(false);

@@ -14,11 +14,20 @@ public class moneymanager : MonoBehaviour
 	public int totalMoney;
     public int totalScore;
 
+	static moneymanager kept;
+
 	// Use this for initialization
 	void Start () 
 	{
 
-        // Kept across scene loads so the money label stays on screen.
+        // Kept across scene loads so the money label stays on screen; the copy that each return to
+        // the menu brings is removed, so only the first manager draws the label.
+        if (kept != null)
+        {
+            Destroy(this);
+            return;
+        }
+        kept = this;
         DontDestroyOnLoad(gameObject);
 
         // Money is read here and again each frame in Update, so later writes to "para" reach this label.

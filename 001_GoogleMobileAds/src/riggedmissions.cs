@@ -46,10 +46,9 @@ public class riggedmissions : MonoBehaviour {
 			checkMsg.SetActive(true);
 			progressBar.SetActive(true);
 			personPickUp = true;
-			// Called every frame while parked, so this reschedules each frame; the else branch
-			// cancels it the moment any trigger is left, making the three seconds a continuous
-			// hold.
-			Invoke("personCheck",3.0f);
+			// Scheduled once while parked; the else branch cancels it the moment any trigger is
+			// left, making the three seconds a continuous hold.
+			if(!IsInvoking("personCheck")) Invoke("personCheck",3.0f);
 		}else{
 			checkMsg.SetActive(false);
 			progressBar.SetActive(false);

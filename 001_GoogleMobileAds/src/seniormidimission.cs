@@ -44,9 +44,9 @@ void Game(){
 		checkMsg.SetActive(true);
 		progressBar.SetActive(true);
 		personPickUp = true;
-		// Rescheduled each frame while parked; any trigger exit cancels it, so only three
-		// continuous seconds count.
-		Invoke("personCheck",3.0f);
+		// Scheduled once while parked; any trigger exit cancels it, so only three continuous
+		// seconds count.
+		if(!IsInvoking("personCheck")) Invoke("personCheck",3.0f);
 	}else{
 		checkMsg.SetActive(false);
 		progressBar.SetActive(false);

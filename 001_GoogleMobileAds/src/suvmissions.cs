@@ -45,9 +45,9 @@ public class suvmissions : MonoBehaviour {
 			checkMsg.SetActive(true);
 			progressBar.SetActive(true);
 			personPickUp = true;
-			// Reissued every frame while parked; the else branch cancels it, so the hold must last
-			// three unbroken seconds.
-			Invoke("personCheck",3.0f);
+			// Issued once while parked; the else branch cancels it, so the hold must last three
+			// unbroken seconds.
+			if(!IsInvoking("personCheck")) Invoke("personCheck",3.0f);
 		}else{
 			checkMsg.SetActive(false);
 			progressBar.SetActive(false);

@@ -244,6 +244,11 @@ namespace UnityEngine
 		{
 			Engine.invokes.RemoveAll(i => (object)i.target == this && i.method == methodName);
 		}
+
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.invokes.Exists(i => (object)i.target == this && i.method == methodName);
+		}
 	}
 
 	public sealed class Transform : Component
