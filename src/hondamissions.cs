@@ -125,17 +125,7 @@ public class hondamissions : MonoBehaviour {
     {
         // This throws if no object is tagged parkpoint.
         int x = Random.Range(0,personSpawn.Length);
-        bool value = true;
-        int white = 0;
-        if (value == true)
-        {
-            Instantiate(person,personSpawn[x].transform.position,personSpawn[x].transform.rotation);
-            x = 1;
-            if(white == 1)
-            {
-                value = false;
-            }
-        }
+        Instantiate(person,personSpawn[x].transform.position,personSpawn[x].transform.rotation);
     }
     /// <summary>
     /// The corner triggers arrive as separate colliders, so each tag sets only its own flag.

@@ -129,14 +129,9 @@ public class humveemissions : MonoBehaviour {
         if (gameStarted)
         {
             time = Random.Range(400, 500);
-            int bomb = 0;
             int x = Random.Range(0, parkPoint.Length);
             Instantiate(park, parkPoint[x].transform.position, parkPoint[x].transform.rotation);
-            bomb = 1;
-            if (bomb == 1)
-            {
-                gameStarted = false;
-            }
+            gameStarted = false;
         }
     }
     void OnTriggerEnter(Collider parknoktasi)

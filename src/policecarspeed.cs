@@ -84,17 +84,8 @@ public class policecarspeed : MonoBehaviour {
 	/// only once per pickup.
 	/// </summary>
 	void StartSpawn(){
-		bool tf = true;
-		int h = 0;
-		if(tf){
-			int index = Random.Range(0,pointSpawn.Length);
-			Instantiate(point,pointSpawn[index].transform.position,pointSpawn[index].transform.rotation);
-			h = 1;
-			if(h == 1){
-				tf = false;
-			}
-			
-		}
+		int index = Random.Range(0,pointSpawn.Length);
+		Instantiate(point,pointSpawn[index].transform.position,pointSpawn[index].transform.rotation);
 		gameAgain = false;
 	}
 	void OnGUI(){

@@ -95,17 +95,7 @@ public class riggedmissions : MonoBehaviour {
 	/// </summary>
 	void PersonSpawn(){
 		int index = Random.Range(0,personSpawn.Length);
-		bool tf = true;
-		int h = 0;
-		if(tf){
-
-				Instantiate(person,personSpawn[index].transform.position,personSpawn[index].transform.rotation);
-				index = 1;
-				if(h == 1){
-					tf = false;
-				}
-		
-		}
+		Instantiate(person,personSpawn[index].transform.position,personSpawn[index].transform.rotation);
 	}
 	void OnTriggerEnter(Collider park){
 		if(park.gameObject.tag == "park1"){

@@ -83,15 +83,10 @@ public class soldierhumvee : MonoBehaviour {
     void bomb()
     {
         int x = Random.Range(0, bombSpawn.Length);
-        int bomb = 0;
         if (bombs)
         {
             Instantiate(bombMaterial, bombSpawn[x].transform.position, bombSpawn[x].transform.rotation);
-            bomb = 1;
-            if (bomb == 1)
-            {
-                bombs = false;
-            }
+            bombs = false;
         }
     }
     void OnTriggerEnter(Collider bomba)

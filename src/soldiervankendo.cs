@@ -90,15 +90,10 @@ public class soldiervankendo : MonoBehaviour {
     void bomb()
     {
         int bombId=Random.Range(0,bombSpawn.Length);
-        int donmeControl = 0;
         if (bombs==true)
         {
             Instantiate(bombMaterial,bombSpawn[bombId].transform.position,bombSpawn[bombId].transform.rotation);
-            donmeControl = 1;
-            if (donmeControl == 1)
-            {
-                bombs = false;
-            }
+            bombs = false;
         }
     }
 

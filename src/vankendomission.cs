@@ -142,14 +142,9 @@ public class vankendomission : MonoBehaviour {
         {
             // Integer overload with an exclusive max, giving a limit of 400 to 499 seconds.
             time = Random.Range(400, 500);
-            int donmeControl = 0;
             int bombNumber = Random.Range(0, parkPoint.Length);
             Instantiate(park, parkPoint[bombNumber].transform.position, parkPoint[bombNumber].transform.rotation);
-            donmeControl = 1;
-            if (donmeControl == 1)
-            {
-                gameStarted = false;
-            }
+            gameStarted = false;
         }
     }
 
