@@ -7,7 +7,7 @@ public class arrowcar : MonoBehaviour {
     /// <summary>
     /// Finds the car by the araba tag after one second; the coroutine restarts every frame.
     /// </summary>
-    IEnumerator bombs()
+    IEnumerator findCar()
     {
         yield return new WaitForSeconds(1);
         araba = GameObject.FindGameObjectWithTag("araba").transform;
@@ -15,7 +15,7 @@ public class arrowcar : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        StartCoroutine("bombs");
+        StartCoroutine("findCar");
         transform.LookAt(araba);
 	}
 }

@@ -89,7 +89,6 @@ public class carSelection : MonoBehaviour {
         totalMoney = PlayerPrefs.GetInt("para");
         totalScore = PlayerPrefs.GetInt("puan");
 
-        totalScore = PlayerPrefs.GetInt("puan");
 		carActive1 = PlayerPrefs.GetInt("araba1");
 		carActive2 = PlayerPrefs.GetInt("araba2");
 		carActive3 = PlayerPrefs.GetInt("araba3");

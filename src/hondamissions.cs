@@ -105,8 +105,8 @@ public class hondamissions : MonoBehaviour {
             parkKontrol[1] = false;
             parkKontrol[2] = false;
             parkKontrol[3] = false;
-            GameObject person = GameObject.Find("parkspot(Clone)");
-            Destroy(person);
+            GameObject park = GameObject.Find("parkspot(Clone)");
+            Destroy(park);
             PersonSpawn();
             // Each completed park resets the timer to 120 seconds and adds 5 money and 100 score,
             // saved at once.

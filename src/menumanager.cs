@@ -64,68 +64,68 @@ public class menumanager : MonoBehaviour
         // spawn nothing.
         if (hangiAraba == 0)
         {
-            GameObject araba1 = Instantiate(arabalar[0], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            GameObject araba = Instantiate(arabalar[0], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
             // Forces the copy active, so it appears even if the prefab was stored inactive.
-            araba1.SetActive(true);
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 1)
         {
-            GameObject araba2 = Instantiate(arabalar[0], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba2.SetActive(true);
+            GameObject araba = Instantiate(arabalar[0], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 2)
         {
-            GameObject araba2 = Instantiate(arabalar[1], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba2.SetActive(true);
+            GameObject araba = Instantiate(arabalar[1], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 3)
         {
-            GameObject araba3 = Instantiate(arabalar[2], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[2], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
         if (hangiAraba == 4)
         {
-            GameObject araba3 = Instantiate(arabalar[3], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[3], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 5)
         {
-            GameObject araba3 = Instantiate(arabalar[4], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[4], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 6)
         {
-            GameObject araba3 = Instantiate(arabalar[5], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[5], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 7)
         {
-            GameObject araba3 = Instantiate(arabalar[6], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[6], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 8)
         {
-            GameObject araba3 = Instantiate(arabalar[7], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[7], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 9)
         {
-            GameObject araba3 = Instantiate(arabalar[8], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[8], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
         if (hangiAraba == 10)
         {
-            GameObject araba3 = Instantiate(arabalar[9], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
-            araba3.SetActive(true);
+            GameObject araba = Instantiate(arabalar[9], arabaSpawn.transform.position, arabaSpawn.transform.rotation) as GameObject;
+            araba.SetActive(true);
         }
 
 

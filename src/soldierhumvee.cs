@@ -131,8 +131,8 @@ public class soldierhumvee : MonoBehaviour {
                 Araba.GetComponent<CarMove>().canControl = true;
                 Araba.mesafeolcer.SetActive(true);
                 Destroy(Soldier);
-                GameObject parkspot = GameObject.Find("parkspot(Clone)");
-                Destroy(parkspot);
+                GameObject park = GameObject.Find("parkspot(Clone)");
+                Destroy(park);
                 // Removing the old spot clone and setting gameStarted lets the mission spawn a new
                 // spot and timer next frame.
                 Araba.gameStarted = true;

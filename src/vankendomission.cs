@@ -142,8 +142,8 @@ public class vankendomission : MonoBehaviour {
         {
             // Integer overload with an exclusive max, giving a limit of 400 to 499 seconds.
             time = Random.Range(400, 500);
-            int bombNumber = Random.Range(0, parkPoint.Length);
-            Instantiate(park, parkPoint[bombNumber].transform.position, parkPoint[bombNumber].transform.rotation);
+            int x = Random.Range(0, parkPoint.Length);
+            Instantiate(park, parkPoint[x].transform.position, parkPoint[x].transform.rotation);
             gameStarted = false;
         }
     }
